@@ -15,7 +15,7 @@ namespace ADashboard
 	{
 		private static readonly string currentDir = AppDomain.CurrentDomain.BaseDirectory;
 
-		private static string api_url = "https://game-portal.example/dash";
+		internal static string api_url = Environment.GetEnvironmentVariable("DASH_URL") ?? "https://game-portal.example/dash";
 
 		private static string parentDir;
 
